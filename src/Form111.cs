@@ -29,6 +29,7 @@ namespace demo101.FromVersion
 
         public Form111()
         {
+            GetLotteryText();
             // The form grows to 1200 by 718. Most header controls drop 30 px and the countdown
             // pair drops 15 px, which clears room for the lottery label added below.
             Size = new Size(1200, 718);
