@@ -11,6 +11,7 @@ using System.Net;
 using System.Text;
 using Newtonsoft.Json;
 using Socket.DataPackRecive;
+using Tools;
 
 namespace Socket
 {
@@ -23,7 +24,10 @@ namespace Socket
         /// </summary>
         private string lastStage;
 
-        public string lotteryId = "";
+        /// <summary>
+        /// Starts as the user's stored lottery; a window that pins another sets both.
+        /// </summary>
+        public string lotteryId = UserConfig.LotteryId;
         public int Phasecount;
         public string Planner = "";
 
