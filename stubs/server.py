@@ -49,8 +49,9 @@ class Handler(BaseHTTPRequestHandler):
         if url.path == "/lottery":
             body = [{"lotteryId": i, "name": n} for i, n, k in LOTTERIES]
         elif url.path == "/planner":
-            body = [{"lotteryId": i, "lotteryData": {"planer": [{"name": n, "phasecount": c} for n, c in PLANNERS]}}
-                    for i, n, k in LOTTERIES]
+            body = [{"lotteryId": i, "lotteryData": {"planer": [{"name": n, "phasecount": c}
+                                                               for n, c in PLANNERS[x % 3:] + PLANNERS[:x % 3]]}}
+                    for x, (i, n, k) in enumerate(LOTTERIES)]
         elif url.path == "/softad":
             host = "http://%s/ad/" % self.headers["Host"]
             body = [{"imgpath": host}, {"imgpath": host + "side.html"}]
