@@ -42,7 +42,7 @@ namespace demo101
             // 
             // label4
             // 
-            this.label4.Location = new System.Drawing.Point(600, 20);
+            this.label4.Location = new System.Drawing.Point(650, 20);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(100, 25);
             this.label4.Text = "距下期开奖：";
@@ -51,7 +51,7 @@ namespace demo101
             // 
             this.lbLeftTime.Font = new System.Drawing.Font("微软雅黑", 12F);
             this.lbLeftTime.ForeColor = System.Drawing.Color.Red;
-            this.lbLeftTime.Location = new System.Drawing.Point(700, 16);
+            this.lbLeftTime.Location = new System.Drawing.Point(750, 16);
             this.lbLeftTime.Name = "lbLeftTime";
             this.lbLeftTime.Size = new System.Drawing.Size(80, 25);
             this.lbLeftTime.Text = "--:--";
@@ -80,16 +80,16 @@ namespace demo101
             // 
             // lbShare
             // 
-            this.lbShare.Location = new System.Drawing.Point(600, 100);
+            this.lbShare.Location = new System.Drawing.Point(600, 95);
             this.lbShare.Name = "lbShare";
-            this.lbShare.Size = new System.Drawing.Size(150, 25);
+            this.lbShare.Size = new System.Drawing.Size(150, 20);
             this.lbShare.Text = "分享给好友";
             // 
             // lbPushing
             // 
-            this.lbPushing.Location = new System.Drawing.Point(760, 100);
+            this.lbPushing.Location = new System.Drawing.Point(760, 95);
             this.lbPushing.Name = "lbPushing";
-            this.lbPushing.Size = new System.Drawing.Size(150, 25);
+            this.lbPushing.Size = new System.Drawing.Size(150, 20);
             this.lbPushing.Text = "实时推送中";
             // 
             // panel1
@@ -111,9 +111,9 @@ namespace demo101
             // listView1
             // 
             this.listView1.FullRowSelect = true;
-            this.listView1.Location = new System.Drawing.Point(600, 140);
+            this.listView1.Location = new System.Drawing.Point(600, 150);
             this.listView1.Name = "listView1";
-            this.listView1.Size = new System.Drawing.Size(370, 395);
+            this.listView1.Size = new System.Drawing.Size(370, 385);
             this.listView1.View = System.Windows.Forms.View.Details;
             // 
             // web1
