@@ -203,7 +203,7 @@ namespace tests
         {
             Server.Ui(() =>
             {
-                Form111 f = Open<Form111>("111", "6");
+                Form111 f = Open<Form111>("111", "104");
                 ListView history = Find<ListView>(f, "listView1");
                 Server.Pump(() => Badges(f.allLable) == 5 && history.Items.Count > 0);
                 Label lottery = f.Controls.OfType<Label>().First(l => l.Text == "老腾讯分分彩");
