@@ -70,6 +70,7 @@ namespace demo101.FromVersion
             // Disposing the previous badges takes them off the form, so each call shows only the
             // latest draw.
             allLable.ForEach(i => i.Dispose());
+            allLable.Clear();
 
             int x = 0;
 

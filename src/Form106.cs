@@ -68,6 +68,7 @@ namespace demo101.FromVersion
             // The old badges are disposed first, which removes them from the form before the new
             // row is drawn.
             allLable.ForEach(i => i.Dispose());
+            allLable.Clear();
 
             int x = 0;
 

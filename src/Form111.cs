@@ -228,6 +228,7 @@ namespace demo101.FromVersion
 
 
             allLable.ForEach(i => i.Dispose());
+            allLable.Clear();
 
             int x = 0;
 
