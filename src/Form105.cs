@@ -103,20 +103,19 @@ namespace demo101.FromVersion
         protected override void HuangMaApiOnEventSoftAdLoadComPlention(List<Softad> data)
         {
 
-            var soft = data;
             // The update is posted to the form's UI thread, as Windows Forms controls require.
             this.BeginInvoke(new Action(() =>
             {
-                if (soft.Any())
+                if (data.Any())
                 {
                     try
                     {
                         // A null or empty first path leaves web1 on an empty address; otherwise
                         // "105.html" is appended, so a path "p/" loads "p/105.html". With only one
-                        // advert, soft[1] throws and the catch absorbs it after web1 has already
+                        // advert, data[1] throws and the catch absorbs it after web1 has already
                         // navigated.
-                        web1.Navigate(string.IsNullOrEmpty(soft[0]?.imgpath ?? "") ? "" : soft[0]?.imgpath + "105.html");
-                        web2.Navigate(soft[1]?.imgpath ?? "");
+                        web1.Navigate(string.IsNullOrEmpty(data[0]?.imgpath ?? "") ? "" : data[0]?.imgpath + "105.html");
+                        web2.Navigate(data[1]?.imgpath ?? "");
                     }
                     catch (Exception e)
                     {

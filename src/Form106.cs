@@ -101,19 +101,18 @@ namespace demo101.FromVersion
         protected override void HuangMaApiOnEventSoftAdLoadComPlention(List<Softad> data)
         {
 
-            var soft = data;
             // Posted to the UI thread because it touches the web browser controls.
             this.BeginInvoke(new Action(() =>
             {
-                if (soft.Any())
+                if (data.Any())
                 {
                     try
                     {
                         // "106.html" is appended to a non-empty first path; an empty or null path
-                        // gives web1 an empty address. If the list holds only one advert, soft[1]
+                        // gives web1 an empty address. If the list holds only one advert, data[1]
                         // throws and the catch swallows it.
-                        web1.Navigate(string.IsNullOrEmpty(soft[0]?.imgpath ?? "") ? "" : soft[0]?.imgpath + "106.html");
-                        web2.Navigate(soft[1]?.imgpath ?? "");
+                        web1.Navigate(string.IsNullOrEmpty(data[0]?.imgpath ?? "") ? "" : data[0]?.imgpath + "106.html");
+                        web2.Navigate(data[1]?.imgpath ?? "");
                     }
                     catch (Exception e)
                     {

@@ -130,18 +130,17 @@ namespace demo101.FromVersion
         protected override void HuangMaApiOnEventSoftAdLoadComPlention(List<Softad> data)
         {
 
-            var soft = data;
             this.BeginInvoke(new Action(() =>
             {
-                if (soft.Any())
+                if (data.Any())
                 {
                     try
                     {
                         // An empty or null first path leaves web1 blank; otherwise "109.html" is
-                        // appended to it. A list with one item makes soft[1] throw, and the catch
+                        // appended to it. A list with one item makes data[1] throw, and the catch
                         // absorbs that.
-                        web1.Navigate(string.IsNullOrEmpty(soft[0]?.imgpath ?? "") ? "" : soft[0]?.imgpath + "109.html");
-                        web2.Navigate(soft[1]?.imgpath ?? "");
+                        web1.Navigate(string.IsNullOrEmpty(data[0]?.imgpath ?? "") ? "" : data[0]?.imgpath + "109.html");
+                        web2.Navigate(data[1]?.imgpath ?? "");
                     }
                     catch (Exception e)
                     {

@@ -261,18 +261,17 @@ namespace demo101.FromVersion
         protected override void HuangMaApiOnEventSoftAdLoadComPlention(List<Softad> data)
         {
 
-            var soft = data;
             this.BeginInvoke(new Action(() =>
             {
-                if (soft.Any())
+                if (data.Any())
                 {
                     try
                     {
                         // "111.html" is appended to a non-empty first path; an empty or null path
                         // leaves web1 blank. If there is no second advert, the catch absorbs the
-                        // error from soft[1].
-                        web1.Navigate(string.IsNullOrEmpty(soft[0]?.imgpath ?? "") ? "" : soft[0]?.imgpath + "111.html");
-                        web2.Navigate(soft[1]?.imgpath ?? "");
+                        // error from data[1].
+                        web1.Navigate(string.IsNullOrEmpty(data[0]?.imgpath ?? "") ? "" : data[0]?.imgpath + "111.html");
+                        web2.Navigate(data[1]?.imgpath ?? "");
                     }
                     catch (Exception e)
                     {

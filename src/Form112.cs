@@ -260,18 +260,17 @@ namespace demo101.FromVersion
         protected override void HuangMaApiOnEventSoftAdLoadComPlention(List<Softad> data)
         {
 
-            var soft = data;
             this.BeginInvoke(new Action(() =>
             {
-                if (soft.Any())
+                if (data.Any())
                 {
                     try
                     {
                         // A non-empty first path gets "102.html" appended, and an empty or null
-                        // path leaves web1 blank. An advert list of one item throws at soft[1],
+                        // path leaves web1 blank. An advert list of one item throws at data[1],
                         // and the catch swallows it.
-                        web1.Navigate(string.IsNullOrEmpty(soft[0]?.imgpath ?? "") ? "" : soft[0]?.imgpath + "102.html");
-                        web2.Navigate(soft[1]?.imgpath ?? "");
+                        web1.Navigate(string.IsNullOrEmpty(data[0]?.imgpath ?? "") ? "" : data[0]?.imgpath + "102.html");
+                        web2.Navigate(data[1]?.imgpath ?? "");
                     }
                     catch (Exception e)
                     {
