@@ -86,7 +86,7 @@ class Handler(BaseHTTPRequestHandler):
 if __name__ == "__main__":
     parser = argparse.ArgumentParser()
     parser.add_argument("--port", type=int, default=8018)
-    parser.add_argument("--period", type=float, default=60)
+    parser.add_argument("--period", type=float, default=period)
     args = parser.parse_args()
     period = args.period
     ThreadingHTTPServer(("127.0.0.1", args.port), Handler).serve_forever()
