@@ -29,7 +29,7 @@ namespace demo101.Properties {
         }
 
         /// <summary>
-        ///   Background of Form111.
+        ///   Background of Form111 and Form112.
         /// </summary>
         internal static Bitmap MainFromBackGround111 {
             get { return (Bitmap)ResourceManager.GetObject("MainFromBackGround111"); }
